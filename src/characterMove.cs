@@ -24,7 +24,10 @@ public class characterMove : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		
+		if (onGround && Input.GetButtonDown("Jump"))
+		{
+			rbody.AddForce(new Vector3(0, 1, 0) * jumpForce);
+		}
 	}
 
 	void FixedUpdate()
@@ -38,12 +41,6 @@ public class characterMove : MonoBehaviour {
 		// loads.
 		if (isDeaded) {
 			rbody.velocity = new Vector3 (0, 0, 0);
-		}
-
-		// GetButtonDown in FixedUpdate can miss presses that fall between physics steps.
-		if (onGround && Input.GetButtonDown("Jump"))
-		{
-			rbody.AddForce(new Vector3(0, 1, 0) * jumpForce);
 		}
 
 	}
