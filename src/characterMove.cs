@@ -11,7 +11,7 @@ public class characterMove : MonoBehaviour {
 
 	public static int currentLevel;
 
-	private bool onGround;
+	private int onGround;
 	private bool isDeaded;
 
 	// Use this for initialization
@@ -19,12 +19,12 @@ public class characterMove : MonoBehaviour {
 		rbody = GetComponent<Rigidbody>();
 		mr = GetComponent<MeshRenderer> ();
 		speed = maxSpeed;
-		onGround = false;
+		onGround = 0;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if (onGround && Input.GetButtonDown("Jump"))
+		if (onGround > 0 && Input.GetButtonDown("Jump"))
 		{
 			rbody.AddForce(new Vector3(0, 1, 0) * jumpForce);
 		}
@@ -50,7 +50,7 @@ public class characterMove : MonoBehaviour {
 		if (col.transform.tag == "Ground")
 		{
 			speed = maxSpeed;
-			onGround = true;
+			onGround++;
 		}
 
 		if (col.transform.tag == "Kill") {
@@ -73,9 +73,9 @@ public class characterMove : MonoBehaviour {
 		}
 
 		if (col.transform.tag == "Ground") {
-			onGround = false;
+			onGround--;
 			// Leaving ground halves speed, so air control is weaker.
-			speed = maxSpeed / 2;
+			if (onGround == 0) speed = maxSpeed / 2;
 		}
 	}
 

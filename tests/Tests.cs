@@ -28,6 +28,8 @@ public class Tests {
 	[Fact]
 	public void Roll () {
 		Touch ("Ground");
+		Touch ("Ground");
+		Touch ("Ground", false);
 		Assert.Equal ("(0.2, 0, 0.2)", Push ("Vertical"));
 		Touch ("Ground", false);
 		Assert.Equal ("(0.1, 0, -0.1)", Push ("Horizontal"));
@@ -41,6 +43,8 @@ public class Tests {
 	public void JumpOnlyOnGround () {
 		Assert.Equal ("(0, 0, 0)", Push ("Jump"));
 		Touch ("Ground");
+		Touch ("Ground");
+		Touch ("Ground", false);
 		Assert.Equal ("(0, 6, 0)", Push ("Jump"));
 	}
 
