@@ -15,8 +15,8 @@ public class nextLevel : MonoBehaviour {
 		triggered = false;
 	}
 	
-	// Update is called once per frame
-	void Update () {
+	// Called every physics step
+	void FixedUpdate () {
 		if (triggered) {
 			// Holds the ball still while the 3-second delay runs.
 			rb.velocity = new Vector3 (0, 0, 0);
