@@ -56,6 +56,7 @@ public class characterMove : MonoBehaviour {
 		if (col.transform.tag == "Kill") {
 			mr.enabled = false;
 			rbody.useGravity = false;
+			speed = 0;
 			isDeaded = true;
 			// Waits 3 seconds, then loads the death scene by method name.
 			Invoke ("onDeath", 3f);
